@@ -99,8 +99,9 @@ namespace PelveRix.DAL
 
             // @qnt
             par = command.Parameters.Add("@qnt", SqlDbType.Decimal);
-            // Scale is 2 with no precision set, so 3.5 is sent as 3.50. Digits past the second
-            // decimal place are not carried.
+            // decimal(18,2): 3.5 is sent as 3.50. Digits past the second decimal place are not
+            // carried.
+            par.Precision = 18;
             par.Scale = 2;
             par.Direction = ParameterDirection.Input;
             par.Value = qnt;
