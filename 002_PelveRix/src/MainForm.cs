@@ -25,8 +25,8 @@ namespace PelveRix
 
         public MainForm()
         {
-            AddLabel("[ESC] - ВЫХОД", 3, ContentAlignment.TopLeft);
-            AddLabel("МЕНЮ - [ENTER]", 3, ContentAlignment.TopRight);
+            AddLabel("[ESC] - ВЫХОД", 3, 4, 105, ContentAlignment.TopLeft);
+            AddLabel("МЕНЮ - [ENTER]", 129, 4, 108, ContentAlignment.TopRight);
             labelMode.Font = new Font("Tahoma", 8F, FontStyle.Regular);
             labelMode.Location = new Point(3, 27);
             labelMode.Size = new Size(234, 18);
@@ -44,7 +44,7 @@ namespace PelveRix
             MainContextMenu.MenuItems.Add(MenuIncome);
             MainContextMenu.MenuItems.Add(MenuInventory);
             MainContextMenu.MenuItems.Add(MenuOutcome);
-            AddLabel("[ENTER] - ОТКРЫТЬ ДОКУМЕНТ", 302, ContentAlignment.TopCenter);
+            AddLabel("[ENTER] - ОТКРЫТЬ ДОКУМЕНТ", 3, 302, 234, ContentAlignment.TopCenter);
             Controls.Add(labelMode);
             Controls.Add(listBoxDocuments);
             BackColor = Color.LightGray;
@@ -55,14 +55,14 @@ namespace PelveRix
             MainStaticObject.SetupForm(this);
         }
 
-        private void AddLabel(string text, int top, ContentAlignment align)
+        private void AddLabel(string text, int left, int top, int width, ContentAlignment align)
         {
             Controls.Add(new Label
             {
                 Font = new Font("Tahoma", 8F, FontStyle.Bold),
                 ForeColor = Color.FromArgb(0, 0, 192),
-                Location = new Point(3, top),
-                Size = new Size(234, 18),
+                Location = new Point(left, top),
+                Size = new Size(width, 18),
                 Text = text,
                 TextAlign = align
             });
