@@ -187,6 +187,7 @@ namespace SqlServer
             }
             catch (Exception ex)
             {
+                Console.Error.WriteLine(procedure + ": " + ex);
                 string server = "127.0.0.1";
                 reply.Write((byte)0xAA);
                 reply.Write((ushort)(14 + 2 * (ex.Message.Length + server.Length + procedure.Length)));

@@ -24,6 +24,10 @@ namespace SqlServer
             Define("outcome_positions", "document_type_id:int", "document_id:int", "item", "qnt:decimal", "request_type:int");
             Define("pending", "document_type_id:int", "document_id:int", "item", "emp_id_out:int", "qnt:decimal");
             _data.ReadXml(seedPath, XmlReadMode.IgnoreSchema);
+            foreach (DataTable table in _data.Tables)
+            foreach (DataRow row in table.Rows)
+            foreach (DataColumn column in table.Columns)
+                if (row[column] is DBNull) row[column] = column.DefaultValue;
             _data.AcceptChanges();
         }
 
