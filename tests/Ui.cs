@@ -163,9 +163,17 @@ namespace PelveRix.Tests
         /// </summary>
         public static void Scan(string code)
         {
-            Scanner.Lines.Add(code);
+            Feed(code);
             Pump(() => Scanner.Lines.Count == 0 && Scanner.Waiting);
             for (int i = 0; i < 10; i++) Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A read of the scanner stand-in, not waited for: for a scan while a dialog is open.
+        /// </summary>
+        public static void Feed(string code)
+        {
+            Scanner.Lines.Add(code);
         }
 
         /// <summary>
