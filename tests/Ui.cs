@@ -24,10 +24,22 @@ namespace PelveRix.Tests
         private static readonly Queue<Action<Form>> Answers = new Queue<Action<Form>>();
         private static readonly HashSet<Form> Answered = new HashSet<Form>();
         private static Exception _failure;
+        private static DateTime _unansweredSince = DateTime.MaxValue;
+
+        private static readonly BlockingCollection<Action> UiWork = new BlockingCollection<Action>();
 
         static Ui()
         {
             Console.SetIn(Scanner);
+            // Mono's WinForms posts to the first UI thread only, so all tests share one.
+            var thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                Application.ThreadException += (sender, e) => _failure = _failure ?? e.Exception;
+                foreach (Action work in UiWork.GetConsumingEnumerable()) work();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
         }
 
         /// <summary>
@@ -43,15 +55,14 @@ namespace PelveRix.Tests
         }
 
         /// <summary>
-        /// Runs the body on a UI thread of its own, as Application.Run would, with the stand-in.
+        /// Runs the body on the tests' one UI thread, as Application.Run would, with the stand-in.
         /// </summary>
         public static void Run(Action body)
         {
             Exception failure = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEventSlim();
+            UiWork.Add(() =>
             {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                Application.ThreadException += (sender, e) => _failure = _failure ?? e.Exception;
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (sender, e) => AnswerModal();
                 timer.Start();
@@ -69,10 +80,9 @@ namespace PelveRix.Tests
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
                 failure = _failure ?? failure;
                 _failure = null;
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            done.Wait();
             if (failure != null) throw new Exception(failure.Message, failure);
         }
 
@@ -112,7 +122,15 @@ namespace PelveRix.Tests
         private static void AnswerModal()
         {
             Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible && !Answered.Contains(form));
-            if (modal == null || Answers.Count == 0) return;
+            if (modal == null) return;
+            if (Answers.Count == 0)
+            {
+                // A modal form that the test didn't expect fails the test instead of hanging it.
+                if (_unansweredSince == DateTime.MaxValue) _unansweredSince = DateTime.Now;
+                if (DateTime.Now - _unansweredSince < TimeSpan.FromSeconds(10)) return;
+                Answers.Enqueue(form => throw new Exception("unexpected " + form.GetType().Name + ": " + MessageText(form)));
+            }
+            _unansweredSince = DateTime.MaxValue;
             Answered.Add(modal);
             try
             {
@@ -153,8 +171,10 @@ namespace PelveRix.Tests
         /// </summary>
         public static T Open<T>(T form) where T : Form
         {
+            bool loaded = false;
+            form.Load += (sender, e) => loaded = true;
             form.Show();
-            Pump(() => form.Visible);
+            Pump(() => loaded);
             return form;
         }
 
@@ -164,7 +184,7 @@ namespace PelveRix.Tests
         public static void Scan(string code)
         {
             Feed(code);
-            Pump(() => Scanner.Lines.Count == 0 && Scanner.Waiting);
+            Pump(() => Scanner.Idle);
             for (int i = 0; i < 10; i++) Application.DoEvents();
         }
 
@@ -173,7 +193,7 @@ namespace PelveRix.Tests
         /// </summary>
         public static void Feed(string code)
         {
-            Scanner.Lines.Add(code);
+            Scanner.Add(code);
         }
 
         /// <summary>
@@ -218,19 +238,37 @@ namespace PelveRix.Tests
         }
 
         /// <summary>
-        /// Standard input for the scanner stand-in: lines given by the tests.
+        /// Standard input for the scanner stand-in: lines given by the tests. It is idle when every
+        /// line has been read and the reading thread asks for the next one, so the last was handed on.
         /// </summary>
         private sealed class LineReader : TextReader
         {
-            public readonly BlockingCollection<string> Lines = new BlockingCollection<string>();
-            public volatile bool Waiting;
+            private readonly Queue<string> _lines = new Queue<string>();
+            private bool _busy;
+
+            public bool Idle
+            {
+                get { lock (_lines) return _lines.Count == 0 && !_busy; }
+            }
+
+            public void Add(string line)
+            {
+                lock (_lines)
+                {
+                    _lines.Enqueue(line);
+                    Monitor.PulseAll(_lines);
+                }
+            }
 
             public override string ReadLine()
             {
-                Waiting = true;
-                string line = Lines.Take();
-                Waiting = false;
-                return line;
+                lock (_lines)
+                {
+                    _busy = false;
+                    while (_lines.Count == 0) Monitor.Wait(_lines);
+                    _busy = true;
+                    return _lines.Dequeue();
+                }
             }
         }
     }
