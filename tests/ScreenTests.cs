@@ -105,6 +105,8 @@ namespace PelveRix.Tests
                 Ui.WhenModal(dialog => Ui.Press(Assert.IsType<OutcomeDocScan>(dialog), Keys.Escape));
                 Ui.Click(form, "MenuOutcome");
                 Ui.Press(form, Keys.Escape);
+                Assert.Empty(list.Items);
+                Ui.Press(form, Keys.Escape);
                 Assert.False(form.Visible);
             });
         }

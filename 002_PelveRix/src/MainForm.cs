@@ -70,23 +70,25 @@ namespace PelveRix
 
         private void MainFormKeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Escape) Close();
+            // Esc leaves the document list first, then closes the program.
+            if (e.KeyCode == Keys.Escape && _documentType == 0) Close();
+            if (e.KeyCode == Keys.Escape) ShowDocuments(0);
             if (e.KeyCode != Keys.Enter) return;
             e.Handled = true;
             // Enter on a picked document opens it; elsewhere it opens the menu.
-            if (listBoxDocuments.Focused && listBoxDocuments.SelectedItem != null) OpenDocument();
+            if (_documentType != 0 && listBoxDocuments.SelectedItem != null) OpenDocument();
             else MainContextMenu.Show(this, new Point(5, 120));
         }
 
         /// <summary>
-        /// Список открытых документов поступления (1) или инвентаризации (3)
+        /// Список открытых документов поступления (1) или инвентаризации (3); 0 - без списка
         /// </summary>
         private void ShowDocuments(int documentType)
         {
             _documentType = documentType;
             var dal = new TerminalDAL();
-            DataTable dt = documentType == 1 ? dal.GetIncomeDocuments() : dal.GetInventoryDocuments();
-            labelMode.Text = (documentType == 1 ? "Поступление от поставщика" : "Инвентаризация") + ": " + dt.Rows.Count;
+            DataTable dt = documentType == 1 ? dal.GetIncomeDocuments() : documentType == 3 ? dal.GetInventoryDocuments() : null;
+            labelMode.Text = dt == null ? "Выберите работу в меню" : (documentType == 1 ? "Поступление от поставщика" : "Инвентаризация") + ": " + dt.Rows.Count;
             listBoxDocuments.DisplayMember = "descr";
             listBoxDocuments.DataSource = dt;
             listBoxDocuments.Focus();

@@ -90,6 +90,9 @@ namespace Symbol.Barcode
                 ReaderData = data;
                 ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.ItemAdded, 0));
             }, null);
+            // Under Mono a modal loop notices a dialog that the handler closed only at its next
+            // message, so one more is posted.
+            _context.Post(_ => { }, null);
         }
     }
 }
