@@ -31,6 +31,10 @@ namespace PelveRix.Tests
                 Ui.Press(form, Keys.Right);
                 Assert.Equal("OF-202", Ui.Text(form, "labelItem"));
 
+                Ui.Click(form, "MenuSearchMode");
+                Ui.Scan("NEW-7");
+                Assert.Contains("НЕ НАЙДЕНА", Ui.Text(form, "labelItemDescr"));
+                Ui.Click(form, "MenuSearchMode");
                 Ui.WhenDialog<ChangeNewItemDescr>("Кронштейн");
                 Ui.Scan("NEW-7");
                 Assert.Equal("КРОНШТЕЙН", Ui.Text(form, "labelItemDescr"));
