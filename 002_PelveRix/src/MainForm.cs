@@ -71,8 +71,11 @@ namespace PelveRix
         private void MainFormKeyDown(object sender, KeyEventArgs e)
         {
             // Esc leaves the document list first, then closes the program.
-            if (e.KeyCode == Keys.Escape && _documentType == 0) Close();
-            if (e.KeyCode == Keys.Escape) ShowDocuments(0);
+            if (e.KeyCode == Keys.Escape)
+            {
+                if (_documentType == 0) Close();
+                else ShowDocuments(0);
+            }
             if (e.KeyCode != Keys.Enter) return;
             e.Handled = true;
             // Enter on a picked document opens it; elsewhere it opens the menu.
