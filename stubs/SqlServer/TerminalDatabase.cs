@@ -267,6 +267,14 @@ namespace SqlServer
             return positions[Math.Max(0, Math.Min(positions.Count - 1, index + skipDirection))];
         }
 
+        /// <summary>
+        /// "k/N": the position's number among the positions and their count.
+        /// </summary>
+        private static string Navigation(List<DataRow> positions, DataRow position)
+        {
+            return (positions.IndexOf(position) + 1) + "/" + positions.Count;
+        }
+
         private DataTable IncomePosition(int documentId, string code, int mode, int skipDirection)
         {
             DataTable result = NewTable("result", "is_new_item:bool", "item", "descr", "stock_descr", "qnt_stock:decimal", "measure_descr",
@@ -281,7 +289,7 @@ namespace SqlServer
             string place = position["stockplace"].ToString();
             result.Rows.Add(position["is_new_item"], item, Describe(position), Warehouse, StockQnt(item), Measure(item),
                 place.Length != 0 || directory == null ? place : directory["main_place"], StockDetail(item), position["qnt"],
-                position["notes"], (positions.IndexOf(position) + 1) + "/" + positions.Count, place, position["new_item_description"]);
+                position["notes"], Navigation(positions, position), place, position["new_item_description"]);
             return result;
         }
 
@@ -303,7 +311,7 @@ namespace SqlServer
             if (position == null) return result;
             string item = position["item"].ToString();
             result.Rows.Add(position["is_new_item"], item, Describe(position), position["stockplace"], position["qnt"], Measure(item),
-                (positions.IndexOf(position) + 1) + "/" + positions.Count, position["new_item_description"]);
+                Navigation(positions, position), position["new_item_description"]);
             return result;
         }
 
@@ -364,7 +372,7 @@ namespace SqlServer
                 if (pending == null) pending = this["pending"].Rows.Add(documentTypeId, documentId, item, empIdOut, 0m);
                 pending["qnt"] = (decimal)pending["qnt"] + 1;
             }
-            result.Rows.Add(positions.IndexOf(position) + 1, item, Describe(position), (positions.IndexOf(position) + 1) + "/" + positions.Count,
+            result.Rows.Add(positions.IndexOf(position) + 1, item, Describe(position), Navigation(positions, position),
                 Warehouse, StockDetail(item), position["qnt"], Measure(item), position["request_type"], pending == null ? 0m : pending["qnt"]);
             return result;
         }
