@@ -36,7 +36,6 @@ namespace PelveRix
             labelKeys.Text = "[ENTER] - ОК    [ESC] - ОТМЕНА";
             labelKeys.TextAlign = ContentAlignment.TopCenter;
             BackColor = Color.LightGray;
-            ClientSize = new Size(200, 100);
             Controls.Add(labelCaption);
             Controls.Add(textBoxValue);
             Controls.Add(labelKeys);
@@ -47,6 +46,7 @@ namespace PelveRix
             Text = caption;
             TopMost = true;
             KeyDown += ChangeKeyDown;
+            ClientSize = new Size(200, 100);
         }
 
         /// <summary>
@@ -63,6 +63,17 @@ namespace PelveRix
         protected virtual bool Accept()
         {
             return true;
+        }
+
+        /// <summary>
+        /// Mono keeps a message box shown over the dialog among its owned forms, and the dropped
+        /// box's finalizer would lay this dialog out on the finalizer thread after its fonts are
+        /// gone, which ends the program; so the boxes are let go when the dialog closes
+        /// </summary>
+        protected override void OnClosed(EventArgs e)
+        {
+            base.OnClosed(e);
+            foreach (Form form in OwnedForms) form.Owner = null;
         }
 
         private void ChangeKeyDown(object sender, KeyEventArgs e)

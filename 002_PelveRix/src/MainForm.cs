@@ -104,13 +104,17 @@ namespace PelveRix
             Form form = _documentType == 1
                 ? (Form)new SupplyerInputScan((int)row["document_id"])
                 : new InventoryInputScan((int)row["document_id"], row["stock_descr"].ToString());
-            form.ShowDialog();
+            // Disposed on the UI thread: Mono keeps the message boxes shown over a screen among its
+            // owned forms, and a dropped box's finalizer would lay out the dropped screen after its
+            // fonts are gone, which ends the program.
+            using (form) form.ShowDialog();
             ShowDocuments(_documentType);
         }
 
         private void MenuOutcomeClick(object sender, EventArgs e)
         {
-            new OutcomeMainForm().ShowDialog();
+            // Disposed for the same reason as in OpenDocument.
+            using (var form = new OutcomeMainForm()) form.ShowDialog();
         }
     }
 }
