@@ -253,7 +253,7 @@ namespace PelveRix
                 (Screen.PrimaryScreen.WorkingArea.Width / 2) - (ch.Width / 2),
                 (Screen.PrimaryScreen.WorkingArea.Height / 2) - (ch.Height / 2));
             // Cancel leaves both _qnt and the server untouched.
-            if (ch.ShowDialog() == DialogResult.Cancel) return;
+            using (ch) if (ch.ShowDialog() == DialogResult.Cancel) return;
             _qnt = ch.Qnt;
             
             DAL.TerminalDAL terminal = new DAL.TerminalDAL();
@@ -268,7 +268,7 @@ namespace PelveRix
         private void MenuItemListClick(object sender, EventArgs e)
         {
             ItemList ch = new ItemList {DocumentId = DocumentId};
-            ch.ShowDialog();
+            using (ch) ch.ShowDialog();
             // The code picked from the list is only placed in the scan box; the user still
             // confirms it with Enter.
             textBoxScanCode.Text = ch.Item;
@@ -291,10 +291,13 @@ namespace PelveRix
                 // scanned one.
                 labelStockPlace.Text = _changeStockPlaceForm.Notes.Trim().Length > 10 ? _changeStockPlaceForm.Notes.Trim().Substring(0, 10) : _changeStockPlaceForm.Notes.Trim();
             }
+            _changeStockPlaceForm.Dispose();
 
             MainInputPanel.Enabled = false;
             _isStockPlaceInputMode = false;
-            // Part fields are cleared because the part shown belonged to the previous stock place.
+            // Part fields and the new-part flag are cleared because the part shown belonged to the
+            // previous stock place.
+            _isNewItem = false;
             labelItem.Text = "";
             labelItemDescr.Text = "";
             labelQntAndMeasure.Text = "";
@@ -330,6 +333,7 @@ namespace PelveRix
                 // Reloading shows the stored name and the part's current state after the save.
                 GetData(labelItem.Text.Trim(), SkipDirection.None, ProcessMode.View);
             }
+            ch.Dispose();
             MainInputPanel.Enabled = false;
         }
 

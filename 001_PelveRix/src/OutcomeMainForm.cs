@@ -469,6 +469,7 @@ namespace PelveRix
                 RefreshMainFormData();
                 Close();
             }
+            OutcomeDocScan.Dispose();
         }
 
         /* Переключение режима вывода запрошенных позиций */

@@ -230,7 +230,7 @@ namespace PelveRix
             var changeQntForm = new ChangeQnt(_qnt);
             changeQntForm.Location = new Point(Screen.PrimaryScreen.WorkingArea.Width / 2 - changeQntForm.Width / 2, Screen.PrimaryScreen.WorkingArea.Height / 2 - changeQntForm.Height / 2);
             // Cancel leaves both the cached quantity and the stored quantity unchanged.
-            if (changeQntForm.ShowDialog() == DialogResult.Cancel) return;
+            using (changeQntForm) if (changeQntForm.ShowDialog() == DialogResult.Cancel) return;
             _qnt = changeQntForm.Qnt;
             var dal = new TerminalDAL();
             dal.SetQnt(1, DocumentId, labelItem.Text.Trim(), "", _qnt);
@@ -257,6 +257,7 @@ namespace PelveRix
                 dal.SetNotes(1, DocumentId, labelItem.Text.Trim(), _notes);
                 GetData(labelItem.Text.Trim(), SkipDirection.None, ProcessMode.View);
             }
+            notesForm.Dispose();
             MainInputPanel.Enabled = false;
         }
 
@@ -267,7 +268,7 @@ namespace PelveRix
         {
             var itemList = new ItemList();
             itemList.DocumentId = DocumentId;
-            itemList.ShowDialog();
+            using (itemList) itemList.ShowDialog();
             // The chosen code is only placed in the box and selected. The lookup runs when Enter
             // is pressed.
             textBoxScanCode.Text = itemList.Item;
@@ -293,6 +294,7 @@ namespace PelveRix
                 dal.SetStockPlace(1, DocumentId, labelItem.Text.Trim(), _stockplace);
                 GetData(labelItem.Text.Trim(), SkipDirection.None, ProcessMode.View);
             }
+            _changeStockPlaceForm.Dispose();
             MainInputPanel.Enabled = false;
             // The flag is reset after every close, so later scans are handled as part codes again.
             _isStockPlaceInputMode = false;
@@ -340,6 +342,7 @@ namespace PelveRix
                 dal.SetNewItemDescr(1, DocumentId, labelItem.Text.Trim(), _newItemDescription);
                 GetData(labelItem.Text.Trim(), SkipDirection.None, ProcessMode.View);
             }
+            changeNewItemDescrForm.Dispose();
             MainInputPanel.Enabled = false;
         }
 

@@ -8,7 +8,7 @@ namespace PelveRix
         /// <summary>
         ///     Главная точка входа для приложения.
         /// </summary>
-        [MTAThread]
+        [STAThread]
         private static void Main()
         {
             // Fallback screen if either step fails.
