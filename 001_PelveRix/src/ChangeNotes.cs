@@ -65,17 +65,6 @@ namespace PelveRix
             return true;
         }
 
-        /// <summary>
-        /// Mono keeps a message box shown over the dialog among its owned forms, and the dropped
-        /// box's finalizer would lay this dialog out on the finalizer thread after its fonts are
-        /// gone, which ends the program; so the boxes are let go when the dialog closes
-        /// </summary>
-        protected override void OnClosed(EventArgs e)
-        {
-            base.OnClosed(e);
-            foreach (Form form in OwnedForms) form.Owner = null;
-        }
-
         private void ChangeKeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)

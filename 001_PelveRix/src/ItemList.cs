@@ -56,15 +56,6 @@ namespace PelveRix
         /// </summary>
         public string Item { get; private set; } = string.Empty;
 
-        /// <summary>
-        /// Message boxes shown over the directory are let go when it closes, as in ChangeNotes
-        /// </summary>
-        protected override void OnClosed(EventArgs e)
-        {
-            base.OnClosed(e);
-            foreach (Form form in OwnedForms) form.Owner = null;
-        }
-
         private void ItemListKeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape) DialogResult = DialogResult.Cancel;
