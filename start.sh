@@ -11,7 +11,7 @@ if [ "${1:-}" != "--no-server" ]; then
     sleep 2
 fi
 if [ -n "${DISPLAY:-}" ]; then
-    mono bin/Debug/net48/PelveRix.exe
+    mono PelveRix/bin/Debug/net48/PelveRix.exe
 else
-    xvfb-run -a -s "-screen 0 240x320x24" mono bin/Debug/net48/PelveRix.exe
+    xvfb-run -a -s "-screen 0 240x320x24" mono PelveRix/bin/Debug/net48/PelveRix.exe
 fi
