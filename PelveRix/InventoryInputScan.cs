@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Media;
 using System.Threading;
 using System.Windows.Forms;
@@ -59,7 +60,7 @@ namespace PelveRix
             InitializeComponent();
 
             DocumentId = documentId;
-            labelDocumentId.Text = documentId.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            labelDocumentId.Text = documentId.ToString(CultureInfo.InvariantCulture);
             labelStockDescr.Text = stockDescr;
             labelItem.Text = "";
             labelQntAndMeasure.Text = "";
@@ -129,7 +130,7 @@ namespace PelveRix
             }
         }
 
-        private void SupplyerInputScanKeyDown(object sender, KeyEventArgs e)
+        private void InventoryInputScanKeyDown(object sender, KeyEventArgs e)
         {
             // Enter on an empty scan box opens the context menu instead of doing a lookup;
             // e.Handled stops the box's own Enter handler from running a lookup with an empty
@@ -202,11 +203,11 @@ namespace PelveRix
                         labelItemDescr.Text = "ДЕТАЛЬ С КОДОМ" + Environment.NewLine + item + Environment.NewLine + "НЕ НАЙДЕНА !";
                         labelItemDescr.ForeColor = Color.Red;
                         SystemSounds.Exclamation.Play();
-                        System.Threading.Thread.Sleep(200);
+                        Thread.Sleep(200);
                         SystemSounds.Asterisk.Play();
-                        System.Threading.Thread.Sleep(200);
+                        Thread.Sleep(200);
                         SystemSounds.Exclamation.Play();
-                        System.Threading.Thread.Sleep(200);
+                        Thread.Sleep(200);
                         SystemSounds.Asterisk.Play();
                     }
                     
@@ -234,7 +235,7 @@ namespace PelveRix
             }
         }
 
-        private void SupplyerInputScanClosed(object sender, EventArgs e)
+        private void InventoryInputScanClosed(object sender, EventArgs e)
         {
             // The reader is shared through MainStaticObject, so the handler is removed before Stop
             // and Dispose, so a late read event cannot reach this closed form.
@@ -248,13 +249,13 @@ namespace PelveRix
 
         private void MenuQntChangeClick(object sender, EventArgs e)
         {
-            ChangeQnt ch = new ChangeQnt(_qnt);
-            ch.Location = new Point(
-                (Screen.PrimaryScreen.WorkingArea.Width / 2) - (ch.Width / 2),
-                (Screen.PrimaryScreen.WorkingArea.Height / 2) - (ch.Height / 2));
+            ChangeQnt changeQntForm = new ChangeQnt(_qnt);
+            changeQntForm.Location = new Point(
+                (Screen.PrimaryScreen.WorkingArea.Width / 2) - (changeQntForm.Width / 2),
+                (Screen.PrimaryScreen.WorkingArea.Height / 2) - (changeQntForm.Height / 2));
             // Cancel leaves both _qnt and the server untouched.
-            using (ch) if (ch.ShowDialog() == DialogResult.Cancel) return;
-            _qnt = ch.Qnt;
+            using (changeQntForm) if (changeQntForm.ShowDialog() == DialogResult.Cancel) return;
+            _qnt = changeQntForm.Qnt;
             
             DAL.TerminalDAL terminal = new DAL.TerminalDAL();
             terminal.SetQnt(3, DocumentId, labelItem.Text.Trim(), labelStockPlace.Text, _qnt);
@@ -267,11 +268,11 @@ namespace PelveRix
 
         private void MenuItemListClick(object sender, EventArgs e)
         {
-            ItemList ch = new ItemList {DocumentId = DocumentId};
-            using (ch) ch.ShowDialog();
+            ItemList itemList = new ItemList {DocumentId = DocumentId};
+            using (itemList) itemList.ShowDialog();
             // The code picked from the list is only placed in the scan box; the user still
             // confirms it with Enter.
-            textBoxScanCode.Text = ch.Item;
+            textBoxScanCode.Text = itemList.Item;
             textBoxScanCode.SelectionLength = textBoxScanCode.Text.Length;
         }
 
@@ -318,22 +319,22 @@ namespace PelveRix
 
         private void MenuChangeDescriptionClick(object sender, EventArgs e)
         {
-            ChangeNewItemDescr ch = new ChangeNewItemDescr(_newItemDescription);
-            ch.Location = new Point(
-                (Screen.PrimaryScreen.WorkingArea.Width / 2) - (ch.Width / 2),
-                (Screen.PrimaryScreen.WorkingArea.Height / 2) - (ch.Height / 2) - 20);
+            ChangeNewItemDescr changeNewItemDescrForm = new ChangeNewItemDescr(_newItemDescription);
+            changeNewItemDescrForm.Location = new Point(
+                (Screen.PrimaryScreen.WorkingArea.Width / 2) - (changeNewItemDescrForm.Width / 2),
+                (Screen.PrimaryScreen.WorkingArea.Height / 2) - (changeNewItemDescrForm.Height / 2) - 20);
             // The on-screen keyboard is enabled only while the dialog is open so the user can type
             // the name.
             MainInputPanel.Enabled = true;
-            if (ch.ShowDialog() == DialogResult.OK)
+            if (changeNewItemDescrForm.ShowDialog() == DialogResult.OK)
             {
-                _newItemDescription = ch.NewItemDescription.Trim();
+                _newItemDescription = changeNewItemDescrForm.NewItemDescription.Trim();
                 DAL.TerminalDAL terminal = new DAL.TerminalDAL();
                 terminal.SetNewItemDescr(3, DocumentId, labelItem.Text.Trim(), _newItemDescription);
                 // Reloading shows the stored name and the part's current state after the save.
                 GetData(labelItem.Text.Trim(), SkipDirection.None, ProcessMode.View);
             }
-            ch.Dispose();
+            changeNewItemDescrForm.Dispose();
             MainInputPanel.Enabled = false;
         }
 
@@ -593,8 +594,8 @@ namespace PelveRix
             Name = "InventoryInputScan";
             Text = "BRIDEVEL Terminal";
             Load += InventoryInputScanLoad;
-            Closed += SupplyerInputScanClosed;
-            KeyDown += SupplyerInputScanKeyDown;
+            Closed += InventoryInputScanClosed;
+            KeyDown += InventoryInputScanKeyDown;
             ResumeLayout(false);
         }
     }

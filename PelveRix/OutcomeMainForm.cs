@@ -141,10 +141,10 @@ namespace PelveRix
         /* Обработка сообщения, получаемого от считывателя */
         private void GetBarCode(string barCode)
         {
-            TerminalDAL _dal = new TerminalDAL();
+            TerminalDAL dal = new TerminalDAL();
             // The form mode is passed as an int, so the enum values must match what GetBarCodeInfo
             // expects on the data side. Only the first returned row is read.
-            DataTable dt = _dal.GetBarCodeInfo((int)FormMode, barCode);
+            DataTable dt = dal.GetBarCodeInfo((int)FormMode, barCode);
             DataRow dr = dt.Rows[0];
 
             /* Обработка сообщения об ошибке */
@@ -199,7 +199,7 @@ namespace PelveRix
                             FormMode = OutcomeFormMode.DocOutStart;
 
                             /* Сбросить очередь выдачи для переданного документа */
-                            _dal.ClearOutcome(DocumentTypeId, DocumentId, EmpIdOut);
+                            dal.ClearOutcome(DocumentTypeId, DocumentId, EmpIdOut);
                         }
                         /* Выдача детали */
                         else
@@ -298,19 +298,19 @@ namespace PelveRix
                 case OutcomeFormMode.DocOutFinish:
 
                     /* Завершить операцию разгрузки */
-                    TerminalDAL _dal = new TerminalDAL();
+                    TerminalDAL dal = new TerminalDAL();
                     // Closing the handover is attempted during the refresh itself. An empty
                     // message means success.
-                    string ErrMsg = _dal.CloseOutcome(DocumentTypeId, DocumentId, EmpIdOut, EmpIdIn);
+                    string errorMsg = dal.CloseOutcome(DocumentTypeId, DocumentId, EmpIdOut, EmpIdIn);
 
                     /* Обработка сообщения об ошибке */
-                    if (ErrMsg.Trim().Length != 0)
+                    if (errorMsg.Trim().Length != 0)
                     {
                         // On failure the queue is cleared with the same arguments as at the start
                         // of issuing, and the form goes back to DocOutStart. The nested refresh
                         // then reloads the current part from the cleared state.
-                        _dal.ClearOutcome(DocumentTypeId, DocumentId, EmpIdOut);
-                        MessageBox.Show(ErrMsg.Trim(), "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                        dal.ClearOutcome(DocumentTypeId, DocumentId, EmpIdOut);
+                        MessageBox.Show(errorMsg.Trim(), "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                         FormMode = OutcomeFormMode.DocOutStart;
                         RefreshMainFormData();
                     }
@@ -336,11 +336,11 @@ namespace PelveRix
         private void GetItemData()
         {
             /* Получить информацию по детали */
-            TerminalDAL _dal = new TerminalDAL();
-            string ErrMsg;
+            TerminalDAL dal = new TerminalDAL();
+            string errorMsg;
             // The mode, direction and filter enums are sent as ints, so their values are part of
             // the contract with the data layer.
-            DataTable dt = _dal.GetItemInfoForOutcome(DocumentTypeId, DocumentId, RowNumber, Item, (int)ProcessMode, EmpIdOut, (int)SkipDirection, (int)RequestType, out ErrMsg);
+            DataTable dt = dal.GetItemInfoForOutcome(DocumentTypeId, DocumentId, RowNumber, Item, (int)ProcessMode, EmpIdOut, (int)SkipDirection, (int)RequestType, out errorMsg);
 
             /* Сбросить параметры поиска позиции */
             SkipDirection = SkipDirection.None;
@@ -348,7 +348,7 @@ namespace PelveRix
             Item = "";
 
             /* Обработка сообщения об ошибке */
-            if (ErrMsg.Trim().Length != 0)
+            if (errorMsg.Trim().Length != 0)
             {
                 /* Очистить интерфейс */
                 RowNumber = 1;
@@ -361,7 +361,7 @@ namespace PelveRix
                 labelOut.Text = "";
 
                 /* Информировать об ошибке */
-                MessageBox.Show(ErrMsg.Trim(), "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(errorMsg.Trim(), "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
             /* Получение информации */
             else

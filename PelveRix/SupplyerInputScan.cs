@@ -1,8 +1,11 @@
 #region Using directives
 
 using System;
+using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Media;
+using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
 using PelveRix.DAL;
@@ -36,7 +39,7 @@ namespace PelveRix
             // one, which opens the document on its first item. If the document has no items, the
             // panel stays hidden.
             GetData(labelItem.Text, SkipDirection.Next, ProcessMode.View);
-            labelDocumentId.Text = documentId.ToString(global::System.Globalization.CultureInfo.InvariantCulture);
+            labelDocumentId.Text = documentId.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -63,9 +66,9 @@ namespace PelveRix
         /// <summary>
         /// Событие при сканировании штрих кодов
         /// </summary>
-        private void ReaderListChanged(object sender, global::System.ComponentModel.ListChangedEventArgs e)
+        private void ReaderListChanged(object sender, ListChangedEventArgs e)
         {
-            Symbol.Barcode.ReaderData readerData = MainStaticObject.BarcodeReader.ReaderData;
+            ReaderData readerData = MainStaticObject.BarcodeReader.ReaderData;
             if (readerData.Result == Symbol.Results.SUCCESS) //Код прочитан успешно
             {
                 textBoxScanCode.Text = readerData.Text;
@@ -170,11 +173,11 @@ namespace PelveRix
                     labelItemDescr.ForeColor = Color.Red;
                     labelStock.Text = labelStockPlace.Text = labelQntDetail.Text = labelQntAndMeasure.Text = labelNotes.Text = "";
                     SystemSounds.Exclamation.Play();
-                    global::System.Threading.Thread.Sleep(200);
+                    Thread.Sleep(200);
                     SystemSounds.Asterisk.Play();
-                    global::System.Threading.Thread.Sleep(200);
+                    Thread.Sleep(200);
                     SystemSounds.Exclamation.Play();
-                    global::System.Threading.Thread.Sleep(200);
+                    Thread.Sleep(200);
                     SystemSounds.Asterisk.Play();
                 }
             }
