@@ -11,7 +11,7 @@ namespace PelveRix.Tests
     /// </summary>
     public class DalTests
     {
-        private const int View = 0, Add = 1, Search = 3;
+        private const int View = (int)ProcessMode.View, Add = (int)ProcessMode.Add, Search = (int)ProcessMode.Search;
         private readonly TerminalDAL _dal = new TerminalDAL();
 
         private DataRow Income(string item, int mode, int skip = 0)
